@@ -56,6 +56,7 @@ namespace NotebookBreakOut
                 //remove it if dead
                 Media.EnemyToRemoveList.Add(this);
                 Media.EnemyDead.Play();
+                LevelManager.Kills++;
                 Main.Money += 10;
                 if(LevelManager.DoublePoints)
                 {

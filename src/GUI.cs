@@ -101,12 +101,12 @@ namespace NotebookBreakOut
                     break;
                 case 4:
                     // The name is used raw as a file name under CustomLevels.
-                    LevelManager.SaveToFile("CustomLevels\\" + PreInputText + ".txt");
+                    LevelManager.SaveToFile("CustomLevels/" + PreInputText + ".txt");
                     break;
                 case 5:
-                    if (System.IO.File.Exists("CustomLevels\\" + PreInputText + ".txt"))
+                    if (System.IO.File.Exists("CustomLevels/" + PreInputText + ".txt"))
                     {
-                        LevelManager.LoadFromFile("CustomLevels\\" + PreInputText + ".txt");
+                        LevelManager.LoadFromFile("CustomLevels/" + PreInputText + ".txt");
                         LevelManager.InCombat = false;
                         LevelManager.PickedPerkType = 0;
                         LevelManager.SpawnedPerkType = 0;
@@ -142,7 +142,7 @@ namespace NotebookBreakOut
                 case 1:
                     Main.GameState = 2;
                     LevelManager.LoadLevel(1);
-                    Upgrade.Money = 0;
+                    Main.Cash = 0;
                     Upgrade.BasicTowerDamage = 10;
                     Upgrade.BasicTowerSpeed = 5;
                     Upgrade.FireTowerDamage = 20;
@@ -155,8 +155,7 @@ namespace NotebookBreakOut
                     Upgrade.FireSpikeSpeed = 12;
                     Upgrade.IceSpikeDamage = 10;
                     Upgrade.IceSpikeSpeed = 5;
-                    // LastCompleted is set to 10 here, so a new game keeps later levels unlocked.
-                    Main.LastCompleted = 10;
+                    Main.LastCompleted = 1;
                     LevelManager.SaveGame();
                     break;
                 // Purchases follow one pattern: the cash is checked, then deducted, then the
@@ -494,11 +493,11 @@ namespace NotebookBreakOut
                     LevelManager.LoadLevel(Main.Level);
                     break;
                 case 35:
-                    System.Diagnostics.Process.Start("mailto:game.author@mail.example");
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mailto:game.author@mail.example") { UseShellExecute = true });
                     Main.CanClick = 0;
                     break;
                 case 36:
-                    System.Diagnostics.Process.Start("https://www.facebook.com/example.profile");
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://www.facebook.com/example.profile") { UseShellExecute = true });
                     Main.CanClick = 0;
                     break;
             }
@@ -518,9 +517,11 @@ namespace NotebookBreakOut
             {
                 case 30:
                     Main.GameState = 1;
+                    ShowingResult = false;
                     break;
                 case 34:
                     Main.GameState = 1;
+                    ShowingResult = false;
                     break;
             }
             LevelManager.SaveGame();
@@ -575,7 +576,8 @@ namespace NotebookBreakOut
             }
             // Example with 2 bases and BaseHealth 100 (total 200): above 50 gives 1 star, 100 or
             // more gives 2, and above 198 gives 3. Integer division applies. At 50 or less, Stars
-            // keeps its previous value.
+            // is 0.
+            LevelManager.Stars = 0;
             int health = 0;
             foreach (Base b in Media.BaseList)
             {

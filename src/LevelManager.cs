@@ -45,12 +45,12 @@ namespace NotebookBreakOut
             switch(Main.Level)
             {
                 case 1:
-                    LoadFromFile("Levels\\Level1.txt");
+                    LoadFromFile("Levels/Level1.txt");
                     BaseHealth = 1000 + HealthBonus();
                     EnemyHealth = new Vector2(10, 50);
                     break;
                 case 2:
-                    LoadFromFile("Levels\\Level2.txt");
+                    LoadFromFile("Levels/Level2.txt");
                     BaseHealth = 1000 + HealthBonus();
                     EnemyHealth = new Vector2(20, 60);
                     // FireAvalible and IceAvalible are set only in some cases and keep their value
@@ -59,54 +59,54 @@ namespace NotebookBreakOut
                     FireAvalible = false;
                     break;
                 case 3:
-                    LoadFromFile("Levels\\Level3.txt");
+                    LoadFromFile("Levels/Level3.txt");
                     BaseHealth = 1000 + HealthBonus();
                     EnemyHealth = new Vector2(20, 60);
                     FireAvalible = true;
                     break;
                 case 4:
-                    LoadFromFile("Levels\\Level4.txt");
+                    LoadFromFile("Levels/Level4.txt");
                     BaseHealth = 1000 + HealthBonus();
                     EnemyHealth = new Vector2(20, 60);
                     FireAvalible = true;
                     break;
                 case 5:
-                    LoadFromFile("Levels\\Level5.txt");
+                    LoadFromFile("Levels/Level5.txt");
                     BaseHealth = 1000 + HealthBonus();
                     EnemyHealth = new Vector2(20, 60);
                     FireAvalible = true;
                     IceAvalible = true;
                     break;
                 case 6:
-                    LoadFromFile("Levels\\Level6.txt");
+                    LoadFromFile("Levels/Level6.txt");
                     BaseHealth = 1000 + HealthBonus();
                     EnemyHealth = new Vector2(30, 70);
                     FireAvalible = true;
                     IceAvalible = true;
                     break;
                 case 7:
-                    LoadFromFile("Levels\\Level7.txt");
+                    LoadFromFile("Levels/Level7.txt");
                     BaseHealth = 1000 + HealthBonus();
                     EnemyHealth = new Vector2(30, 70);
                     FireAvalible = true;
                     IceAvalible = true;
                     break;
                 case 8:
-                    LoadFromFile("Levels\\Level8.txt");
+                    LoadFromFile("Levels/Level8.txt");
                     BaseHealth = 1000 + HealthBonus();
                     EnemyHealth = new Vector2(30, 70);
                     FireAvalible = true;
                     IceAvalible = true;
                     break;
                 case 9:
-                    LoadFromFile("Levels\\Level9.txt");
+                    LoadFromFile("Levels/Level9.txt");
                     BaseHealth = 1000 + HealthBonus();
                     EnemyHealth = new Vector2(30, 70);
                     FireAvalible = true;
                     IceAvalible = true;
                     break;
                 case 10:
-                    LoadFromFile("Levels\\Level10.txt");
+                    LoadFromFile("Levels/Level10.txt");
                     BaseHealth = 1000 + HealthBonus();
                     EnemyHealth = new Vector2(30, 70);
                     FireAvalible = true;
@@ -193,8 +193,8 @@ namespace NotebookBreakOut
                 {
                     if (new Rectangle((int)E.Pos.X, (int)E.Pos.Y, 48, 48).Intersects(new Rectangle((int)B.Pos.X, (int)B.Pos.Y, 48, 48)))
                     {
-                        // Each contact costs the base 25. The enemy is only queued here, so this
-                        // frame's Kills count includes enemies that reached the base.
+                        // Each contact costs the base 25. The enemy is only queued here and does not
+                        // count as a kill.
                         B.Health -= 25;
                         Media.EnemyToRemoveList.Add(E);
                         Media.EnemyDead.Play();
@@ -216,12 +216,9 @@ namespace NotebookBreakOut
                     }
                 }
             }
-            // Kills counts every queued removal. An enemy queued both in Enemy.Update and here is
-            // counted twice.
             foreach (Enemy E in Media.EnemyToRemoveList)
             {
                 Media.EnemyList.Remove(E);
-                Kills++;
             }
             foreach(Shoot S in Media.ShootToRemoveList)
             {
@@ -286,10 +283,11 @@ namespace NotebookBreakOut
                 {
                     PerkTimer -= Main.TimeUpdate;
                 }
-                // Once the perk timer ends, these lines double speeds that are never halved here.
-                // Each expiry compounds the change.
+                // Once the perk timer ends, these lines double the speeds that picking the perk
+                // halved, and double points end.
                 if(PerkTimer.Seconds == 0)
                 {
+                    DoublePoints = false;
                     //speed up all
                     if(PickedPerkType == 1)
                     {
@@ -375,11 +373,11 @@ namespace NotebookBreakOut
         {
             // The line order here is the save format, and LoadGame reads it back in the same
             // order. Add new fields at the end of both.
-            if(File.Exists("Save\\SaveGame.txt"))
+            if(File.Exists("Save/SaveGame.txt"))
             {
-                File.Delete("Save\\SaveGame.txt");
+                File.Delete("Save/SaveGame.txt");
             }
-            TextWriter tw = new StreamWriter("Save\\SaveGame.txt");
+            TextWriter tw = new StreamWriter("Save/SaveGame.txt");
             tw.WriteLine(Main.LastCompleted);
             tw.WriteLine(Main.Cash);
             tw.WriteLine(Upgrade.BasicTowerDamage);
@@ -408,9 +406,9 @@ namespace NotebookBreakOut
         /// </summary>
         public static void LoadGame()
         {
-            if (File.Exists("Save\\SaveGame.txt"))
+            if (File.Exists("Save/SaveGame.txt"))
             {
-                TextReader tr = new StreamReader("Save\\SaveGame.txt");
+                TextReader tr = new StreamReader("Save/SaveGame.txt");
                 // On a missing or bad line, TryParse writes 0 or false into the field instead of
                 // leaving its default. An older, shorter save therefore zeroes the upgrades it
                 // lacks.
@@ -510,6 +508,7 @@ namespace NotebookBreakOut
             int.TryParse(tr.ReadLine(), out length);
             int.TryParse(tr.ReadLine(), out Difficulty);
             int.TryParse(tr.ReadLine(), out value);
+            Kills = 0;
             Media.BaseList.Clear();
             Media.BlockList.Clear();
             Media.BuildingList.Clear();
