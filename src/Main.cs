@@ -559,20 +559,20 @@ namespace NotebookBreakOut
             switch (GUI.BoxType)
             {
                 case 1:
-                    spriteBatch.Draw(Media.SmallInfoBoxTexture, new Vector2(415, 260), Color.White);
-                    Text(GUI.InfoBoxHead, 435, 275);
-                    Text(GUI.parseText(Font, 410, GUI.InfoBoxText), 435, 320);
+                    spriteBatch.Draw(Media.SmallInfoBoxTexture, new Vector2(430, 260), Color.White);
+                    Text(GUI.InfoBoxHead, 450, 275);
+                    Text(GUI.parseText(Font, 380, GUI.InfoBoxText), 450, 320);
                     break;
                 case 2:
-                    spriteBatch.Draw(Media.InputBoxTexture, new Vector2(415, 250), Color.White);
-                    Text(GUI.InputHead, 435, 265);
-                    Text(GUI.InputText + " " + GUI.PreInputText, 435, 330);
+                    spriteBatch.Draw(Media.InputBoxTexture, new Vector2(430, 250), Color.White);
+                    Text(GUI.InputHead, 450, 265);
+                    Text(GUI.InputText + " " + GUI.PreInputText, 450, 330);
                     Text(GUI.InputAccept, GUI.InputBoxRect.X + 10, GUI.InputBoxRect.Y + 12);
                     break;
                 case 3:
-                    spriteBatch.Draw(Media.SmallQuestionBox, new Vector2(415, 250), Color.White);
-                    Text(GUI.QuestionBoxHead, 435, 265);
-                    Text(GUI.parseText(Font, 410, GUI.QuestionBoxText), 435, 310);
+                    spriteBatch.Draw(Media.SmallQuestionBox, new Vector2(430, 250), Color.White);
+                    Text(GUI.QuestionBoxHead, 450, 265);
+                    Text(GUI.parseText(Font, 380, GUI.QuestionBoxText), 450, 310);
                     Text(GUI.QuestionBoxYes, GUI.SmallQuestionYesRect.X + 25, GUI.SmallQuestionYesRect.Y + 12);
                     Text(GUI.QuestionBoxNo, GUI.SmallQuestionNoRect.X + 25, GUI.SmallQuestionNoRect.Y + 12);
                     break;
