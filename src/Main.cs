@@ -317,10 +317,11 @@ namespace NotebookBreakOut
                 GUI.BuildType = GUI.BuildType == 2 ? 0 : 2;
                 return;
             }
+            Rectangle[] items = BuildItems();
             for (int type = 1; type <= 6; type++)
             {
                 //towers in the first menu, traps in the second
-                if (GUI.BuildType == (type < 4 ? 1 : 2) && BuildItems()[type - 1].Contains(p))
+                if (GUI.BuildType == (type < 4 ? 1 : 2) && items[type - 1].Contains(p))
                 {
                     bool fire = type % 3 == 2, ice = type % 3 == 0;
                     if ((fire && !LevelManager.FireAvalible) || (ice && !LevelManager.IceAvalible)) { GUI.ShowInfoBox(1, "Stavba", "Zatiaľ nedostupné."); }
@@ -541,9 +542,11 @@ namespace NotebookBreakOut
             if (GUI.BuildType == 1 || GUI.BuildType == 2)
             {
                 spriteBatch.Draw(Media.BuildGUI, GUI.BuildType == 1 ? GUI.TowersMenuRect : GUI.TrapsMenuRect, Color.White);
+                Texture2D[] icons = Icons();
+                Rectangle[] items = BuildItems();
                 for (int i = GUI.BuildType * 3 - 3; i < GUI.BuildType * 3; i++)
                 {
-                    spriteBatch.Draw(Icons()[i], BuildItems()[i], Color.White);
+                    spriteBatch.Draw(icons[i], items[i], Color.White);
                 }
             }
             if (Upgrade.Medkit) { spriteBatch.Draw(Media.MedKit, GUI.ItemRect, Color.White); }
