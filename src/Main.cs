@@ -372,9 +372,9 @@ namespace NotebookBreakOut
             }
             else if (Upgrade.Coffee && LevelManager.PickedPerkType == 0)
             {
-                PickPerk(2);
                 Upgrade.Coffee = false;
                 LevelManager.SaveGame();
+                PickPerk(2);
             }
         }
 

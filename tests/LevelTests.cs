@@ -193,9 +193,11 @@ namespace NotebookBreakOut.Tests
             Assert.Equal(1000, Media.BaseList[0].Health);
             Assert.False(Upgrade.Medkit);
             Assert.Equal("False", SaveFile()[14]);
+            string[] speeds = { "" + Upgrade.BasicTowerSpeed, "" + Upgrade.FireTowerSpeed, "" + Upgrade.IceTowerSpeed, "" + Upgrade.BasicSpikeSpeed, "" + Upgrade.FireSpikeSpeed, "" + Upgrade.IceSpikeSpeed };
             Click(GUI.ItemRect);
             Assert.Equal(2, LevelManager.PickedPerkType);
             Assert.False(Upgrade.Coffee);
+            Assert.Equal(speeds, new[] { 3, 5, 7, 9, 11, 13 }.Select(i => SaveFile()[i]));
             LevelManager.PickedPerkType = 0;
         }
     }
