@@ -65,16 +65,16 @@ namespace NotebookBreakOut
             // Traps (type 4 and up) never rotate.
             if (EnemyInRange != null && Type < 4)
             {
-                // Angle is measured from the negative X axis. The sine of the cross-product length
-                // gives the offset from it, the dot product picks the half-plane and the cross Z
-                // sign gives the direction.
+                // Angle is measured from the negative X axis. The arcsine of the cross-product
+                // length gives the offset from it, the dot product picks the half-plane and the
+                // cross Z sign gives the direction.
                 var up = new Vector2(-1,0);
                 var to = Vector3.Normalize(new Vector3(EnemyInRange.Pos - Pos, 0));
                 var nup = Vector3.Normalize(new Vector3(up, 0));
                 var cross = Vector3.Cross(nup, to);
                 float scalar = Vector3.Dot(nup, to) < 0 ? MathHelper.Pi : 0;
 
-                Rotation = (scalar - (float)Math.Sin(cross.Length())) * Math.Sign(cross.Z);
+                Rotation = Math.Abs(scalar - (float)Math.Asin(cross.Length())) * Math.Sign(cross.Z);
             }
             // TimeSpan.Seconds is only the seconds component, so a remaining 0.9 s already reads
             // as 0 and firing can come up to a second early.
@@ -122,8 +122,7 @@ namespace NotebookBreakOut
                         }
                         break;
                     case 4:
-                        // Traps skip the EnemyList count check and hit EnemyInRange directly. That
-                        // enemy may no longer be in the list.
+                        // Traps skip the EnemyList count check and hit EnemyInRange directly.
                         if (EnemyInRange != null)
                         {
                             Media.Shoot.Play();
@@ -187,12 +186,9 @@ namespace NotebookBreakOut
                     }
                 }
             }
-            // When nothing is found, the previous target is kept rather than cleared, so a
-            // building can keep firing at an enemy that has left range.
-            if (en != null)
-            {
-                EnemyInRange = en;
-            }
+            // When nothing is found, the target is cleared, so a building stops at an enemy that
+            // has left range or been removed.
+            EnemyInRange = en;
         }
     }
 }

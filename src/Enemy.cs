@@ -49,9 +49,9 @@ namespace NotebookBreakOut
         /// </summary>
         public void Update()
         {
-            // Death needs health below zero. An enemy at exactly 0 lives on. This check reads
-            // health from before this frame's hits, so a kill takes effect one frame later.
-            if(Health < 0)
+            // Death needs health at or below zero. This check reads health from before this
+            // frame's hits, so a kill takes effect one frame later.
+            if(Health <= 0)
             {
                 //remove it if dead
                 Media.EnemyToRemoveList.Add(this);

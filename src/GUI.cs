@@ -72,8 +72,12 @@ namespace NotebookBreakOut
         /// </summary>
         public static void InputBoxAccepted()
         {
-            // With empty input the box stays open, but the switch below still runs. A failed
-            // TryParse writes 0 into the target field.
+            // With empty input, or a number prompt whose text is no whole number, the box stays
+            // open and no step runs.
+            if (PreInputText == "" || (InputTextType == 2 && !int.TryParse(PreInputText, out _)))
+            {
+                return;
+            }
             if (PreInputText != "")
             {
                 Main.CanClick = 0;
@@ -137,8 +141,8 @@ namespace NotebookBreakOut
             ShowInputBox = false;
             switch (QuestionBoxID)
             {
-                // New game: starts level 1 and restores every upgrade to its starting damage and
-                // speed before saving.
+                // New game: starts level 1, restores every upgrade to its starting damage and
+                // speed and takes back the bought items and bases before saving.
                 case 1:
                     Main.GameState = 2;
                     LevelManager.LoadLevel(1);
@@ -155,6 +159,12 @@ namespace NotebookBreakOut
                     Upgrade.FireSpikeSpeed = 12;
                     Upgrade.IceSpikeDamage = 10;
                     Upgrade.IceSpikeSpeed = 5;
+                    Upgrade.Medkit = false;
+                    Upgrade.Coffee = false;
+                    Upgrade.JustinBase = false;
+                    Upgrade.EdwardBase = false;
+                    Upgrade.PonyBase = false;
+                    Main.SelectedBase = 1;
                     Main.LastCompleted = 1;
                     LevelManager.SaveGame();
                     break;
@@ -622,7 +632,7 @@ namespace NotebookBreakOut
 
             for (int i = 0; i < wordArray.Length; ++i)
             {
-                if (Font.MeasureString(line + wordArray[i]).Length() > Width)
+                if (Font.MeasureString(line + wordArray[i]).X > Width)
                 {
                     returnString = returnString + line + '\n';
                     line = string.Empty;

@@ -42,6 +42,9 @@ namespace NotebookBreakOut
             SpawnedPerkType = 0;
             SpawnPerkTimer = new TimeSpan(0, 0, 15);
             Main.LevelCountDown = new TimeSpan(0, 0, 15);
+            FireAvalible = false;
+            IceAvalible = false;
+            GUI.SelectedItem = 0;
             switch(Main.Level)
             {
                 case 1:
@@ -53,9 +56,8 @@ namespace NotebookBreakOut
                     LoadFromFile("Levels/Level2.txt");
                     BaseHealth = 1000 + HealthBonus();
                     EnemyHealth = new Vector2(20, 60);
-                    // FireAvalible and IceAvalible are set only in some cases and keep their value
-                    // from the previous level otherwise. On level 1, ice also stays whatever was
-                    // loaded last.
+                    // FireAvalible and IceAvalible start locked above and are set only in some
+                    // cases: fire opens from level 3 and ice from level 5.
                     FireAvalible = false;
                     break;
                 case 3:
@@ -249,7 +251,7 @@ namespace NotebookBreakOut
         public static void UpdateSpawnTimer()
         {
             //if it is time create an enemy
-            if (SpawnTimer.Seconds == 0 && SpawnTimer.Milliseconds <= 50 && InCombat && !GUI.ShowingResult)
+            if (SpawnTimer.TotalMilliseconds <= 50 && InCombat && !GUI.ShowingResult)
             {
                 Random r = new Random();
                 foreach (Base B in Media.BaseList)
@@ -307,10 +309,10 @@ namespace NotebookBreakOut
                 }
             }
             //decrease the timer
-            if (SpawnTimer.Seconds > 0 || SpawnTimer.Milliseconds > 0)
+            if (SpawnTimer.TotalMilliseconds > 0)
             {
-                // Subtraction can push the timer below zero. The Seconds/Milliseconds test then
-                // fails, and with the spawn check it stops both spawning and decrementing.
+                // Subtraction can push the timer below zero. The test then fails, and the spawn
+                // check starts the next interval.
                 SpawnTimer -= Main.TimeUpdate;
             }
         }

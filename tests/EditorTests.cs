@@ -41,7 +41,7 @@ namespace NotebookBreakOut.Tests
         {
             foreach (char c in text)
             {
-                InputBox.AddKeyToText(char.IsDigit(c) ? Keys.D0 + (c - '0') : Keys.A + (c - 'a'));
+                InputBox.AddKeyToText(c == ' ' ? Keys.Space : char.IsDigit(c) ? Keys.D0 + (c - '0') : Keys.A + (c - 'a'));
             }
             Click(GUI.InputBoxRect);
         }
@@ -68,8 +68,14 @@ namespace NotebookBreakOut.Tests
             DrawLevel();
             Click(GUI.EditorSave);
             Assert.True(GUI.ShowInfoBloob);
+            Type("");
+            Assert.Equal(1, GUI.InputBoxID);
             Type("4");
             Assert.Equal(2, GUI.InputBoxID);
+            Type("1 1");
+            Assert.Equal(2, GUI.InputBoxID);
+            Assert.Equal(2, GUI.BoxType);
+            GUI.PreInputText = "";
             Type("1");
             Type("5");
             Assert.Equal(4, GUI.InputBoxID);

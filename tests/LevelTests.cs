@@ -63,6 +63,25 @@ namespace NotebookBreakOut.Tests
         }
 
         [Fact]
+        public void ATowerTurnsToItsTargetAndLetsItGoOnceItLeavesRange()
+        {
+            Click(GUI.TowersRect);
+            Click(GUI.Item1);
+            Click(10 * 48 + 5, 6 * 48 + 5);
+            Building tower = Assert.Single(Media.BuildingList);
+            Enemy enemy = EnemyAt(9, 5, 1000);
+            Frames(1);
+            Assert.Equal(MathHelper.PiOver4, tower.Rotation, 3);
+            enemy.Pos = new Vector2(11, 5) * 48;
+            Frames(1);
+            Assert.Equal(3 * MathHelper.PiOver4, tower.Rotation, 3);
+            enemy.Pos = Vector2.Zero;
+            Frames(10 * 60);
+            Assert.Null(tower.EnemyInRange);
+            Assert.Empty(Media.ShootList);
+        }
+
+        [Fact]
         public void BuildingIsRefusedWhereItCannotStand()
         {
             LevelManager.FireAvalible = false;

@@ -8,10 +8,12 @@ namespace NotebookBreakOut.Tests
     public class MenuTests : GameTest
     {
         [Fact]
-        public void NewGameYesStartsLevelOneWithNoCashAndSavesIt()
+        public void NewGameYesStartsLevelOneWithNoCashOrItemsAndSavesIt()
         {
             Main.Cash = 500;
             Main.LastCompleted = 7;
+            Upgrade.Medkit = Upgrade.Coffee = Upgrade.JustinBase = Upgrade.EdwardBase = Upgrade.PonyBase = true;
+            Main.SelectedBase = 4;
             Click(GUI.NewGameRect);
             Assert.Equal(3, GUI.BoxType);
             Assert.Equal(1, GUI.QuestionBoxID);
@@ -22,6 +24,8 @@ namespace NotebookBreakOut.Tests
             Assert.Equal(0, Main.Cash);
             Assert.Equal(1, Main.LastCompleted);
             Assert.Equal(new[] { "1", "0" }, SaveFile()[0..2]);
+            Assert.All(SaveFile()[14..19], line => Assert.Equal("False", line));
+            Assert.Equal(1, Main.SelectedBase);
         }
 
         [Fact]
