@@ -78,12 +78,9 @@ namespace NotebookBreakOut
             {
                 return;
             }
-            if (PreInputText != "")
-            {
-                Main.CanClick = 0;
-                BoxType = 0;
-                ShowInputBox = false;
-            }
+            Main.CanClick = 0;
+            BoxType = 0;
+            ShowInputBox = false;
             switch (InputBoxID)
             {
                 case 1:
