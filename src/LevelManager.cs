@@ -237,12 +237,12 @@ namespace NotebookBreakOut
             // The spawn interval is (level length + countdown) divided by Difficulty. For example,
             // 60 s + 15 s with Difficulty 5 gives 15 s. A Difficulty of 0 gives infinity, and
             // converting that to int does not give a usable interval.
-            double d = (LevelLength.TotalSeconds + Main.LevelCountDown.TotalSeconds) / Difficulty;
+            double interval = (LevelLength.TotalSeconds + Main.LevelCountDown.TotalSeconds) / Difficulty;
             // This takes the fractional part as milliseconds. For example, 12.345 s gives 12 s and
             // 345 ms.
-            double seconds = d * 1000 - Math.Truncate(d) * 1000;
+            double milliseconds = interval * 1000 - Math.Truncate(interval) * 1000;
             //timer interval is level lenght divided by difficulty level
-            SpawnTimer = new TimeSpan(0, 0, 0, (int)d, (int)seconds);
+            SpawnTimer = new TimeSpan(0, 0, 0, (int)interval, (int)milliseconds);
             Text = "";
         }
         /// <summary>
@@ -506,10 +506,10 @@ namespace NotebookBreakOut
             // The file stores twice the per-frame speed. For example, 4 in the file gives 2 pixels
             // per frame.
             Speed = Speed / 2;
-            int value, length = 0;
+            int count, length = 0;
             int.TryParse(tr.ReadLine(), out length);
             int.TryParse(tr.ReadLine(), out Difficulty);
-            int.TryParse(tr.ReadLine(), out value);
+            int.TryParse(tr.ReadLine(), out count);
             Kills = 0;
             Media.BaseList.Clear();
             Media.BlockList.Clear();
@@ -520,7 +520,7 @@ namespace NotebookBreakOut
             SpawnList.Clear();
             Media.ShootList.Clear();
             Media.EnemyList.Clear();
-            for (int i = 0; i < value; i++)
+            for (int i = 0; i < count; i++)
             {
                 //sets block
                 int x, y, type;
@@ -534,8 +534,8 @@ namespace NotebookBreakOut
                 y /= 48;
                 Media.BlockList.Add(new Block(x, y, type));
             }
-            int.TryParse(tr.ReadLine(), out value);
-            for (int i = 0; i < value; i++)
+            int.TryParse(tr.ReadLine(), out count);
+            for (int i = 0; i < count; i++)
             {
                 //sets Base
                 int x, y;
@@ -545,19 +545,19 @@ namespace NotebookBreakOut
                 y /= 48;
                 Media.BaseList.Add(new Base(new Vector2(x, y)));
             }
-            int.TryParse(tr.ReadLine(), out value);
-            for (int i = 0; i < value; i++)
+            int.TryParse(tr.ReadLine(), out count);
+            for (int i = 0; i < count; i++)
             {
                 //sets spawn
-                int x, y, i2;
+                int x, y, roadCount;
                 int.TryParse(tr.ReadLine(), out x);
                 int.TryParse(tr.ReadLine(), out y);
-                int.TryParse(tr.ReadLine(), out i2);
+                int.TryParse(tr.ReadLine(), out roadCount);
                 // Spawn and waypoint coordinates are kept as pixels, not divided by 48.
                 SpawnList.Add(new Spawn(new Vector2(x, y)));
                 // Spawns are indexed by i, so SpawnList must be empty at this point. The Clear
                 // above guarantees that.
-                SpawnList[i].RoadCount = i2;
+                SpawnList[i].RoadCount = roadCount;
                 for (int i1 = 0; i1 < SpawnList[i].RoadCount; i1++)
                 {
                     int.TryParse(tr.ReadLine(), out x);
@@ -580,8 +580,7 @@ namespace NotebookBreakOut
         public static int HealthBonus()
         {
             // This always returns 0, so base health is always 1000.
-            int val = 0;
-            return val;
+            return 0;
         }
     }
 }
