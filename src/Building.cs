@@ -68,13 +68,13 @@ namespace NotebookBreakOut
                 // Angle is measured from the negative X axis. The arcsine of the cross-product
                 // length gives the offset from it, the dot product picks the half-plane and the
                 // cross Z sign gives the direction.
-                var up = new Vector2(-1,0);
+                var left = new Vector2(-1,0);
                 var to = Vector3.Normalize(new Vector3(EnemyInRange.Pos - Pos, 0));
-                var nup = Vector3.Normalize(new Vector3(up, 0));
-                var cross = Vector3.Cross(nup, to);
-                float scalar = Vector3.Dot(nup, to) < 0 ? MathHelper.Pi : 0;
+                var normalLeft = Vector3.Normalize(new Vector3(left, 0));
+                var cross = Vector3.Cross(normalLeft, to);
+                float halfPlane = Vector3.Dot(normalLeft, to) < 0 ? MathHelper.Pi : 0;
 
-                Rotation = Math.Abs(scalar - (float)Math.Asin(cross.Length())) * Math.Sign(cross.Z);
+                Rotation = Math.Abs(halfPlane - (float)Math.Asin(cross.Length())) * Math.Sign(cross.Z);
             }
             // TimeSpan.Seconds is only the seconds component, so a remaining 0.9 s already reads
             // as 0 and firing can come up to a second early.
@@ -95,7 +95,7 @@ namespace NotebookBreakOut
                             CoolDownTimer = new TimeSpan(0, 0, CoolDown);
                             // The new shot is the last entry, so the next line can copy this
                             // tower's rotation onto it.
-                            Media.ShootList.Add(new Shoot(new Vector2(Pos.X, Pos.Y), EnemyInRange, 1));
+                            Media.ShootList.Add(new Shoot(Pos, EnemyInRange, 1));
                             Media.ShootList[Media.ShootList.Count-1].Rotation = Rotation;
                             Media.Shoot.Play();
                             Main.AntiGlitchTimer = new TimeSpan(0, 0, 0, 0, 50);
@@ -105,7 +105,7 @@ namespace NotebookBreakOut
                         if (EnemyInRange != null && Media.EnemyList.Count > 0)
                         {
                             CoolDownTimer = new TimeSpan(0, 0, CoolDown);
-                            Media.ShootList.Add(new Shoot(new Vector2(Pos.X, Pos.Y), EnemyInRange, 2));
+                            Media.ShootList.Add(new Shoot(Pos, EnemyInRange, 2));
                             Media.ShootList[Media.ShootList.Count - 1].Rotation = Rotation;
                             Media.FireShoot.Play();
                             Main.AntiGlitchTimer = new TimeSpan(0, 0, 0, 0, 50);
@@ -115,7 +115,7 @@ namespace NotebookBreakOut
                         if (EnemyInRange != null && Media.EnemyList.Count > 0)
                         {
                             CoolDownTimer = new TimeSpan(0, 0, CoolDown);
-                            Media.ShootList.Add(new Shoot(new Vector2(Pos.X, Pos.Y), EnemyInRange, 3));
+                            Media.ShootList.Add(new Shoot(Pos, EnemyInRange, 3));
                             Media.ShootList[Media.ShootList.Count - 1].Rotation = Rotation;
                             Media.IceShoot.Play();
                             Main.AntiGlitchTimer = new TimeSpan(0, 0, 0, 0, 50);
@@ -160,8 +160,8 @@ namespace NotebookBreakOut
         {
             // Enemies 500 pixels or more away on X are never picked, even if their box overlaps
             // the range.
-            int OldDis = 500;
-            Enemy en = null;
+            int nearestDistance = 500;
+            Enemy nearest = null;
             foreach (Enemy enemy in Media.EnemyList)
             {
                 // The range is a square of side 2*Range centred on the building's top-left corner,
@@ -170,25 +170,25 @@ namespace NotebookBreakOut
                 {
                     if (enemy.Pos.X > Pos.X )
                     {
-                        if (enemy.Pos.X - Pos.X < OldDis)
+                        if (enemy.Pos.X - Pos.X < nearestDistance)
                         {
-                            en = enemy;
-                            OldDis = (int)enemy.Pos.X - (int)Pos.X;
+                            nearest = enemy;
+                            nearestDistance = (int)enemy.Pos.X - (int)Pos.X;
                         }
                     }
                     else
                     {
-                        if (Pos.X - enemy.Pos.X < OldDis)
+                        if (Pos.X - enemy.Pos.X < nearestDistance)
                         {
-                            en = enemy;
-                            OldDis = (int)Pos.X - (int)enemy.Pos.X;
+                            nearest = enemy;
+                            nearestDistance = (int)Pos.X - (int)enemy.Pos.X;
                         }
                     }
                 }
             }
             // When nothing is found, the target is cleared, so a building stops at an enemy that
             // has left range or been removed.
-            EnemyInRange = en;
+            EnemyInRange = nearest;
         }
     }
 }
