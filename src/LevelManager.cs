@@ -327,7 +327,7 @@ namespace NotebookBreakOut
             {
                 // Matching needs an exact float match on the stored position. There is no grid
                 // snapping.
-                if (new Vector2(B.Pos.X, B.Pos.Y) == Pos)
+                if (B.Pos == Pos)
                 {
                     return B;
                 }

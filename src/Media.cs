@@ -76,7 +76,7 @@ namespace NotebookBreakOut
                 }
                 else
                 {
-                    s.Draw(B.Texture, new Vector2(B.Pos.X, B.Pos.Y), Color.White);
+                    s.Draw(B.Texture, B.Pos, Color.White);
                 }
             }
             foreach (Enemy E in EnemyList)

@@ -21,7 +21,7 @@ namespace NotebookBreakOut
         }
         public void UpdateDest()
         {
-            Vector2 pos = Pos;
+            Vector2 oldPos = Pos;
             // Each axis steps 5 units toward that point, so a non-multiple gap of 5 can oscillate
             // and never settle.
             if (Pos.X < Enemy.Pos.X + 24) { Pos.X += 5f; }
@@ -30,7 +30,7 @@ namespace NotebookBreakOut
             if (Pos.Y > Enemy.Pos.Y + 24) { Pos.Y -= 5f; }
             // When no axis moved this frame, the shot sits on the enemy's point plus 24 on both
             // axes, so it is queued for removal.
-            if (pos == Pos)
+            if (oldPos == Pos)
             {
                 Media.ShootToRemoveList.Add(this);
             }
